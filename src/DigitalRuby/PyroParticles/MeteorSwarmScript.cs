@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace DigitalRuby.PyroParticles
+{
+    /// <summary>
+    /// Callback given the swarm script and one meteor object.
+    /// </summary>
+    public delegate void MeteorSwarmCollisionDelegate(MeteorSwarmScript script, GameObject meteor);
+}

@@ -1,0 +1,106 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Tracks rescue state: stop at the victim to fill the red cross, then stop at the finish; three
+/// collisions fail.
+/// </summary>
+public class HelpVictims : MonoBehaviour {
+	[SerializeField]
+	UIManager m_UImanager;
+	[SerializeField]
+	GameObject RedCross;
+	[SerializeField]
+	GameObject RedCrossProcess;
+	[SerializeField]
+	GameObject[] Victims;
+	[SerializeField]
+	GameObject Arrow;
+	[SerializeField]
+	GameObject[] Target;
+	[SerializeField]
+	GameObject Finish;
+	bool key;
+	bool key2;
+	int countCollision;
+	public bool keyMission;
+	public bool keyFinish;
+	bool keyFailed;
+	int currentLevel;
+	void Start () {
+		key = false;
+		key2 = false;
+		keyMission = false;
+		keyFailed = false;
+		currentLevel = PlayerPrefs.GetInt ("currentLevel") - 1;
+		countCollision = 0;
+	}
+		
+	void Update () {
+		ArrowTarget ();
+	}
+
+	void OnTriggerStay(Collider col){
+		// Counts as stopped at speed 1 or less; any other trigger clears key, which can pause the
+		// fill.
+		if((col).tag == "CheckVictim" && m_UImanager.m_CarUserControl.GetCurrentSpeed () <= 1){
+			if (!keyMission) {
+				key = true;
+			}
+		}
+		else {
+			key = false;
+		}
+		if ((col).tag == "finish" && m_UImanager.m_CarUserControl.GetCurrentSpeed ()<=1 && keyMission) {
+			
+			key2 = true;
+		}
+	}
+
+	void OnCollisionEnter (Collision col){
+		countCollision++;
+		if (countCollision >= 3) {
+			keyFailed = true;
+		}
+		Debug.Log (countCollision);
+	}
+	void FixedUpdate () {
+		if (key) {
+			RedCross.SetActive (true);
+			// The fill grows by deltaTime, so a full 1 takes about a second of staying stopped.
+			RedCrossProcess.GetComponent <Image> ().fillAmount += Time.deltaTime;
+			if (RedCrossProcess.GetComponent<Image>().fillAmount >= 1) {
+				RedCross.SetActive (false);
+				keyMission = true;
+				Victims [currentLevel].SetActive (false);
+				RedCrossProcess.GetComponent <Image> ().fillAmount = 0;
+				key = false;
+			}
+		}
+		// The finish fill is never reset, and it sets keyFinish once full.
+		if (key2) {
+			RedCross.SetActive (true);
+			RedCrossProcess.GetComponent <Image> ().fillAmount += Time.deltaTime;
+			if (RedCrossProcess.GetComponent<Image>().fillAmount >= 1) {
+				RedCross.SetActive (false);
+				keyFinish = true;
+			}
+		}
+	}
+	public void ArrowTarget(){
+		if (!keyMission) {
+			Arrow.transform.LookAt (Target[currentLevel].transform.position);
+		} else if (keyMission) {
+			Arrow.transform.LookAt (Finish.transform.position);
+		}
+	}
+	/// <summary>
+	/// Returns keyFinish, not keyMission: the mission counts only after the finish.
+	/// </summary>
+	public bool GetKeyMission(){
+		return keyFinish;
+	}
+	public bool GetKeyFaiLed(){
+		return keyFailed;
+	}
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// Undefined is the first member, so it is the default value.
+/// </summary>
+public enum M_AdLoadState
+{
+    Undefined,
+    Loaded,
+    Failed,
+    InProgress,
+}
