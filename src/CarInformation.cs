@@ -327,11 +327,11 @@ public class CarInformation : MonoBehaviour
     /// </summary>
     public void UnLock()
     {
-        int m_Money = PlayerPrefs.GetInt("money");
+        int m_Money = PlayerPrefs.GetInt("Money");
         if (carSprice[PlayerPrefs.GetInt("currentCar")] <= m_Money)
         {
             PlayerPrefs.SetInt("car" + (PlayerPrefs.GetInt("currentCar") + 1), 1);
-            PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") - carSprice[PlayerPrefs.GetInt("currentCar")]);
+            PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - carSprice[PlayerPrefs.GetInt("currentCar")]);
         }
     }
 }

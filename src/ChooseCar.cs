@@ -81,8 +81,8 @@ public class ChooseCar : MonoBehaviour {
 		imageCenter = parentLeft.transform.GetChild (0).gameObject;
 		bool a = imageCenter.GetComponent<CurrentImage> ().getKeyClock ();
 		if (!a) {
-			// Stored value is the car number from CurrentImage, which GameManager later lowers by
-			// one to index its vehicles.
+			// Stored value is the car index from CurrentImage, which GameManager uses to index its
+			// vehicles.
 			PlayerPrefs.SetInt ("currentCar", imageCenter.GetComponent<CurrentImage> ().GetCurrentImage ());
             Debug.Log("CarActive");
 			Application.LoadLevel (Application.loadedLevel + 1);

@@ -66,9 +66,9 @@ public class GameManager : MonoBehaviour {
 		if (GameObject.FindWithTag ("loading")) {
 			GameObject.FindWithTag ("loading").SetActive (false);
 		}
-		// PlayerPrefs hold one-based car and level numbers; arrays here are zero-based. A missing
-		// key reads 0 and becomes -1.
-		currentCar = PlayerPrefs.GetInt ("currentCar") - 1;
+		// PlayerPrefs hold the car index and the one-based level number; arrays here are
+		// zero-based. A missing level key reads 0 and becomes -1.
+		currentCar = PlayerPrefs.GetInt ("currentCar");
 		Debug.Log (currentCar);
 		currentLevel = PlayerPrefs.GetInt ("currentLevel") - 1;
 		LoadCar ();

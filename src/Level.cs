@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Level button that hides its lock overlay once the saved "level" reaches this button's level.
+/// Level button that hides its lock overlay once the saved "Level" reaches this button's level.
 /// </summary>
 public class Level : MonoBehaviour
 {
@@ -26,7 +26,7 @@ public class Level : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (level <= PlayerPrefs.GetInt("level"))
+        if (level <= PlayerPrefs.GetInt("Level"))
         {
             lockObj.SetActive(false);
         }

@@ -148,9 +148,9 @@ public class UIManager : MonoBehaviour
         {
             PlayerPrefs.SetInt("Tutorial", 1);
         }
-        // Copies currentCar minus one; this index picks the camera targets and arrows in
+        // Copies currentCar; this index picks the camera targets and arrows in
         // btnChangeCamera.
-        currentCar = PlayerPrefs.GetInt("currentCar") - 1;
+        currentCar = PlayerPrefs.GetInt("currentCar");
         // The first call uses tempCamera 0, so the scene opens on the outside-car view.
         btnChangeCamera();
 
@@ -224,7 +224,7 @@ public class UIManager : MonoBehaviour
 
         if (t_MoneyText)
         {
-            t_MoneyText.text = PlayerPrefs.GetInt("money").ToString();
+            t_MoneyText.text = PlayerPrefs.GetInt("Money").ToString();
         }
         if (t_StarText)
         {

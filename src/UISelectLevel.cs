@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Level picker showing the chosen level with its previous and next neighbours. A level is unlocked
-/// when its index is at most the saved "Level".
+/// when its number is at most the saved "Level".
 /// </summary>
 public class UISelectLevel : MonoBehaviour {
 
@@ -30,17 +30,18 @@ public class UISelectLevel : MonoBehaviour {
 
         if (!PlayerPrefs.HasKey("currentLevel"))
         {
-            PlayerPrefs.SetInt("currentLevel", 0);
+            PlayerPrefs.SetInt("currentLevel", 1);
         }
 
         if (!PlayerPrefs.HasKey("Level"))
         {
-            PlayerPrefs.SetInt("Level", 0);
+            PlayerPrefs.SetInt("Level", 1);
         }
 
-        // Both keys default to 0, so only the first level is open at first.
-        currentLevel = PlayerPrefs.GetInt("currentLevel");
-        level = PlayerPrefs.GetInt("Level");
+        // Both keys hold level numbers and default to 1, so only the first level is open at
+        // first; the picker works on indices.
+        currentLevel = PlayerPrefs.GetInt("currentLevel") - 1;
+        level = PlayerPrefs.GetInt("Level") - 1;
         Debug.Log(currentLevel);
         SetCurrentLevel();
         SetImageLevel();
@@ -59,8 +60,8 @@ public class UISelectLevel : MonoBehaviour {
         SetCurrentLevel();
         SetImageLevel();
         SetClock();
-        // Saved after wrapping, so the stored value stays in 0..9.
-        PlayerPrefs.SetInt("currentLevel", currentLevel);
+        // Saved as the number after wrapping, so the stored value stays in 1..10.
+        PlayerPrefs.SetInt("currentLevel", currentLevel + 1);
     }
 
     public void btnPrivious()
@@ -69,7 +70,7 @@ public class UISelectLevel : MonoBehaviour {
         SetCurrentLevel();
         SetImageLevel();
         SetClock();
-        PlayerPrefs.SetInt("currentLevel", currentLevel);
+        PlayerPrefs.SetInt("currentLevel", currentLevel + 1);
     }
 
     public void SetImageLevel()
