@@ -100,12 +100,11 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity;
-        public float mass = 1;
 
-        /// <summary>A force over one step: the velocity changes by force / mass * deltaTime.</summary>
+        /// <summary>A force over one step on a body of mass 1: the velocity changes by force * deltaTime.</summary>
         public void AddForce(Vector3 force)
         {
-            velocity += force / mass * Time.deltaTime;
+            velocity += force * Time.deltaTime;
         }
     }
 

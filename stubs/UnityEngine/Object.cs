@@ -43,6 +43,7 @@ namespace UnityEngine
                 if (!(c is Transform))
                     copy.Attach(c.Clone());
             }
+            Engine.Awaken(copy);
             return copy;
         }
 
@@ -107,9 +108,15 @@ namespace UnityEngine
             return components.Find(type.IsInstanceOfType);
         }
 
-        public Component[] GetComponents<T>()
+        public T[] GetComponents<T>()
         {
-            return components.FindAll(c => c is T).ToArray();
+            List<T> all = new List<T>();
+            foreach (Component c in components)
+            {
+                if (c is T t)
+                    all.Add(t);
+            }
+            return all.ToArray();
         }
 
         public T AddComponent<T>() where T : Component, new()
@@ -159,7 +166,6 @@ namespace UnityEngine
         public string tag
         {
             get { return gameObject.tag; }
-            set { gameObject.tag = value; }
         }
 
         public override string name
