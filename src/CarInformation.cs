@@ -156,8 +156,7 @@ public class CarInformation : MonoBehaviour
     }
 
     /// <summary>
-    /// An existing key gets the passed value, while a key seen for the first time is stored as 0
-    /// instead of the value.
+    /// Stores the passed value under the key, whether or not the key was saved before.
     /// </summary>
     private void CreateData(string key, float value)
     {
@@ -168,7 +167,7 @@ public class CarInformation : MonoBehaviour
         }
         else
         {
-            PlayerPrefs.SetFloat(key, 0f);
+            PlayerPrefs.SetFloat(key, value);
         }
     }
 

@@ -200,16 +200,16 @@ public class UIManager : MonoBehaviour
             }
         }
 
-        if (PlayerPrefs.GetInt("currentLevel") != -1)
+        if (PlayerPrefs.GetInt("currentLevel") > 0)
         {
             if (t_MissionInfo)
             {
-                // Any currentLevel other than -1 is used as a 1-based index into the mission
-                // texts.
+                // A currentLevel above 0 is used as a 1-based index into the mission texts; 0 and
+                // -1, as in StartGame, mean no level is chosen.
                 t_MissionInfo.text = missionData.mision[PlayerPrefs.GetInt("currentLevel") - 1];
             }
         }
-        else if (PlayerPrefs.GetInt("currentLevel") == -1)
+        else if (PlayerPrefs.GetInt("currentLevel") <= 0)
         {
             if (t_MissionInfo)
             {

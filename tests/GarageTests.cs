@@ -62,9 +62,11 @@ public class GarageTests : Play
     {
         Assert.Equal("Ambulance", Text("m_CarName"));
         Assert.Equal("0 $", Text("m_CarSprice"));
+        Assert.Equal(0.31f, Image("m_GearBox").fillAmount, 3);
+        Assert.Equal(0.31f, PlayerPrefs.GetFloat("gearBox0"), 3);
         Run("press CarInformation GearBoxLong 0", "press CarInformation GearBoxLong 0", "press CarInformation GearBoxShort 0");
-        Assert.Equal(0.2f, Image("m_GearBox").fillAmount, 3);
-        Run("press CarInformation GearBoxLong 1", "press CarInformation GearBoxLong 1", "press CarInformation GearBoxLong 1");
+        Assert.Equal(0.51f, Image("m_GearBox").fillAmount, 3);
+        Run("press CarInformation GearBoxLong 1");
         Assert.Equal(0.12f, Obj("wheelColliders0").GetComponent<WheelCollider>().suspensionDistance, 3);
         Run("press UIManager Next", "press UIManager LevelSelection");
         Assert.True(Active("unlockCar"));
