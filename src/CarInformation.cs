@@ -278,19 +278,19 @@ public class CarInformation : MonoBehaviour
         {
             case 0:
                 if (info[PlayerPrefs.GetInt("currentCar")].gearBox < 1)
-                    info[PlayerPrefs.GetInt("currentCar")].gearBox = info[PlayerPrefs.GetInt("currentCar")].gearBox += 0.2f;
+                    info[PlayerPrefs.GetInt("currentCar")].gearBox += 0.2f;
                 break;
             case 1:
                 if (info[PlayerPrefs.GetInt("currentCar")].suspention < 1)
-                    info[PlayerPrefs.GetInt("currentCar")].suspention = info[PlayerPrefs.GetInt("currentCar")].suspention += 0.2f;
+                    info[PlayerPrefs.GetInt("currentCar")].suspention += 0.2f;
                 break;
             case 2:
                 if (info[PlayerPrefs.GetInt("currentCar")].antiRoll < 1)
-                    info[PlayerPrefs.GetInt("currentCar")].antiRoll = info[PlayerPrefs.GetInt("currentCar")].antiRoll += 0.2f;
+                    info[PlayerPrefs.GetInt("currentCar")].antiRoll += 0.2f;
                 break;
             case 3:
                 if (info[PlayerPrefs.GetInt("currentCar")].rideHeight < 1)
-                    info[PlayerPrefs.GetInt("currentCar")].rideHeight = info[PlayerPrefs.GetInt("currentCar")].rideHeight += 0.2f;
+                    info[PlayerPrefs.GetInt("currentCar")].rideHeight += 0.2f;
                 break;
         }
     }
@@ -304,19 +304,19 @@ public class CarInformation : MonoBehaviour
         {
             case 0:
                 if (info[PlayerPrefs.GetInt("currentCar")].gearBox > 0)
-                    info[PlayerPrefs.GetInt("currentCar")].gearBox = info[PlayerPrefs.GetInt("currentCar")].gearBox -= 0.2f;
+                    info[PlayerPrefs.GetInt("currentCar")].gearBox -= 0.2f;
                 break;
             case 1:
                 if (info[PlayerPrefs.GetInt("currentCar")].suspention > 0)
-                    info[PlayerPrefs.GetInt("currentCar")].suspention = info[PlayerPrefs.GetInt("currentCar")].suspention -= 0.2f;
+                    info[PlayerPrefs.GetInt("currentCar")].suspention -= 0.2f;
                 break;
             case 2:
                 if (info[PlayerPrefs.GetInt("currentCar")].antiRoll > 0)
-                    info[PlayerPrefs.GetInt("currentCar")].antiRoll = info[PlayerPrefs.GetInt("currentCar")].antiRoll -= 0.2f;
+                    info[PlayerPrefs.GetInt("currentCar")].antiRoll -= 0.2f;
                 break;
             case 3:
                 if (info[PlayerPrefs.GetInt("currentCar")].rideHeight > 0)
-                    info[PlayerPrefs.GetInt("currentCar")].rideHeight = info[PlayerPrefs.GetInt("currentCar")].rideHeight -= 0.2f;
+                    info[PlayerPrefs.GetInt("currentCar")].rideHeight -= 0.2f;
                 break;
         }
     }

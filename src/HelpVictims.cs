@@ -43,7 +43,7 @@ public class HelpVictims : MonoBehaviour {
 	void OnTriggerStay(Collider col){
 		// Counts as stopped at speed 1 or less; any other trigger clears key, which can pause the
 		// fill.
-		if((col).tag == "CheckVictim" && m_UImanager.m_CarUserControl.GetCurrentSpeed () <= 1){
+		if(col.tag == "CheckVictim" && m_UImanager.m_CarUserControl.GetCurrentSpeed () <= 1){
 			if (!keyMission) {
 				key = true;
 			}
@@ -51,7 +51,7 @@ public class HelpVictims : MonoBehaviour {
 		else {
 			key = false;
 		}
-		if ((col).tag == "finish" && m_UImanager.m_CarUserControl.GetCurrentSpeed ()<=1 && keyMission) {
+		if (col.tag == "finish" && m_UImanager.m_CarUserControl.GetCurrentSpeed ()<=1 && keyMission) {
 			
 			key2 = true;
 		}

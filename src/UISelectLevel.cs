@@ -93,12 +93,12 @@ public class UISelectLevel : MonoBehaviour {
     {
         if (currentLevel < 0)
         {
-            currentLevel = (currentLevel + 10);
+            currentLevel = currentLevel + 10;
         }
 
         if (currentLevel > 9)
         {
-            currentLevel = (currentLevel - 10);
+            currentLevel = currentLevel - 10;
         }
 
         currentLevel1 = currentLevel - 1;
