@@ -326,8 +326,7 @@ public class CarInformation : MonoBehaviour
     /// </summary>
     public void UnLock()
     {
-        int m_Money = PlayerPrefs.GetInt("Money");
-        if (carSprice[PlayerPrefs.GetInt("currentCar")] <= m_Money)
+        if (carSprice[PlayerPrefs.GetInt("currentCar")] <= PlayerPrefs.GetInt("Money"))
         {
             PlayerPrefs.SetInt("car" + (PlayerPrefs.GetInt("currentCar") + 1), 1);
             PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - carSprice[PlayerPrefs.GetInt("currentCar")]);

@@ -39,15 +39,15 @@ public class ChooseCar : MonoBehaviour {
 	}
 
 	public void btnLeft(){
-		bool a = true;
+		bool canMove = true;
 		// A new move starts only when no image is still animating, so taps during a slide are
 		// ignored.
 		for (int i = 0; i < 3; i++) {
 			if (image [i].GetComponent<CurrentImage> ().getKeyLeft () || image [i].GetComponent<CurrentImage> ().getKeyRight ()) {
-				a = false;
+				canMove = false;
 			} 
 		}
-		if (a) {
+		if (canMove) {
 			SetParentLeft ();
 			keyLeft = true;
 			Debug.Log ("MoveLeft");
@@ -58,13 +58,13 @@ public class ChooseCar : MonoBehaviour {
 		}
 	}
 	public void btnRight(){
-		bool a = true;
+		bool canMove = true;
 		for (int i = 0; i < 3; i++) {
 			if (image [i].GetComponent<CurrentImage> ().getKeyLeft () || image [i].GetComponent<CurrentImage> ().getKeyRight ()) {
-				a = false;
+				canMove = false;
 			} 
 		}
-		if (a) {
+		if (canMove) {
 			SetParentRight ();
 			for (int i = 0; i < 3; i++) {
 				image [i].GetComponent<CurrentImage> ().setKeyLeft (false);
@@ -79,8 +79,7 @@ public class ChooseCar : MonoBehaviour {
 		// The selected car is whichever image sits first under parentLeft, so the slot parenting
 		// must match that layout.
 		imageCenter = parentLeft.transform.GetChild (0).gameObject;
-		bool a = imageCenter.GetComponent<CurrentImage> ().getKeyClock ();
-		if (!a) {
+		if (!imageCenter.GetComponent<CurrentImage> ().getKeyClock ()) {
 			// Stored value is the car index from CurrentImage, which GameManager uses to index its
 			// vehicles.
 			PlayerPrefs.SetInt ("currentCar", imageCenter.GetComponent<CurrentImage> ().GetCurrentImage ());
