@@ -26,8 +26,7 @@ public class CarUpgrade : MonoBehaviour {
 	[SerializeField]
 	Text txtMoney;
 	void Start () {
-		// Price of one upgrade step, checked before a dialog opens; the confirm handlers deduct a
-		// fixed 1000 on their own.
+		// Price of one upgrade step, checked before a dialog opens and deducted on confirm.
 		engine = 1000;
 		steer = 1000;
 		brake = 1000;
@@ -91,19 +90,19 @@ public class CarUpgrade : MonoBehaviour {
 		// No money check here: this relies on btnEngine having gated the dialog, and money can go
 		// negative if called directly.
 		PlayerPrefs.SetInt ("engine", PlayerPrefs.GetInt ("engine") + 1);
-		  PlayerPrefs.SetInt ("Money", PlayerPrefs.GetInt ("Money")-1000);
+		  PlayerPrefs.SetInt ("Money", PlayerPrefs.GetInt ("Money")-engine);
 		UpdatePoint ();
 		dialogEngine.SetActive (false);
 	}
 	public void btnUnclockSteer(){
 		PlayerPrefs.SetInt ("steer", PlayerPrefs.GetInt ("steer")+1);
-		PlayerPrefs.SetInt ("Money", PlayerPrefs.GetInt ("Money")-1000);
+		PlayerPrefs.SetInt ("Money", PlayerPrefs.GetInt ("Money")-steer);
 		UpdatePoint ();
 		dialogSteer.SetActive (false);
 	}
 	public void btnUnclockBrake(){
 		PlayerPrefs.SetInt ("brake", PlayerPrefs.GetInt ("brake")+1);
-		PlayerPrefs.SetInt ("Money", PlayerPrefs.GetInt ("Money")-1000);
+		PlayerPrefs.SetInt ("Money", PlayerPrefs.GetInt ("Money")-brake);
 		UpdatePoint ();
 		dialogBrake.SetActive (false);
 	}
