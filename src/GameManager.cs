@@ -54,8 +54,8 @@ public class GameManager : MonoBehaviour {
 	int currentCar;
 	int numberAI;
 	int currentLevel;
-	bool keyconplete2;
-	bool keyfailed2;
+	bool keyCompleted;
+	bool keyFailed;
 	[SerializeField]
 	GameObject[] aiCAR;
 
@@ -74,8 +74,8 @@ public class GameManager : MonoBehaviour {
 		LoadCar ();
 		LoadLevel ();
 		informationMission.SetActive (true);
-		keyconplete2 = false;
-		keyfailed2 = false;
+		keyCompleted = false;
+		keyFailed = false;
 		ccTV.GetComponent <UnityStandardAssets.Cameras.LookatTarget> ().SetTarget (Vehical[currentCar].transform);
 		// posctv needs one entry per level, matching Level and StartCar.
 		ccTV.transform.position = posctv [currentLevel].position;
@@ -105,13 +105,13 @@ public class GameManager : MonoBehaviour {
 	IEnumerator AIDefine(int number){
 		yield return new WaitForSeconds (0);
 		for (int i = 0; i < number; i++) {
-			float rad = Random.value;
+			float chance = Random.value;
 			// AI cars line up to the right of the start, 4 units apart from 4: offsets 4, 8, 12.
 			Vector3 tr = m_PositionStart.position + m_PositionStart.right * (4 + 4 * i) + Vector3.up;
 			Debug.Log (tr + "/" + m_PositionStart.position);
-			if (rad < 0.5f) {
+			if (chance < 0.5f) {
 				aiCAR [i] = (GameObject)Instantiate (AICarPrefabs [0], tr, m_PositionStart.rotation);
-			} else if(rad >= 0.5) {
+			} else if(chance >= 0.5) {
 				aiCAR [i] = (GameObject)Instantiate (AICarPrefabs [1], tr, m_PositionStart.rotation);
 			}
 			m_SAICSmartAICar [i] = aiCAR [i].GetComponent<SAICSmartAICar>();
@@ -132,8 +132,8 @@ public class GameManager : MonoBehaviour {
 		bool key = Vehical[currentCar].GetComponent <HelpVictims> ().GetKeyMission ();
 		// Each outcome fires only once, and one blocks the other, so a late crash cannot follow a
 		// completion.
-		if (key && !keyconplete2 && !keyfailed2) {
-			keyconplete2 = true;
+		if (key && !keyCompleted && !keyFailed) {
+			keyCompleted = true;
 			ui_manager.MissionSoundCompleted ();
 			// Caches the interstitial now so it can load during the 2-second delay before
 			// ShowInter.
@@ -142,12 +142,12 @@ public class GameManager : MonoBehaviour {
 		}
 	}
 	public void MissionFailed(){
-		bool key = Vehical [currentCar].GetComponent <HelpVictims> ().GetKeyFaiLed ();
+		bool key = Vehical [currentCar].GetComponent <HelpVictims> ().GetKeyFailed ();
 		bool key2 = ui_manager.getKeyFailed ();
 		// Fails on either the car's collision count or the UI manager's own failed flag.
 		if (key || key2) {
-			if (!keyfailed2 && !keyconplete2) {
-				keyfailed2 = true;
+			if (!keyFailed && !keyCompleted) {
+				keyFailed = true;
 				iconFailed.SetActive (true);
 				ui_manager.MissionSoundFailed ();
 				ADSChartboost.GetComponent <ChartboostExample> ().CacheInter ();

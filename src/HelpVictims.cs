@@ -100,7 +100,7 @@ public class HelpVictims : MonoBehaviour {
 	public bool GetKeyMission(){
 		return keyFinish;
 	}
-	public bool GetKeyFaiLed(){
+	public bool GetKeyFailed(){
 		return keyFailed;
 	}
 }

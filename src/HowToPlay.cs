@@ -15,7 +15,7 @@ public class HowToPlay : MonoBehaviour {
 	/// <summary>
 	/// Order must match index values 0 to 4 set by the handlers.
 	/// </summary>
-	string[] struction = new string[] {
+	string[] instructions = new string[] {
 		"Click throttle to continue",
 		"Click brake to continue",
 		"Click gear to continue",
@@ -27,7 +27,7 @@ public class HowToPlay : MonoBehaviour {
 	}
 		
 	void Update () {
-		t_Instruction.text = struction [index];
+		t_Instruction.text = instructions [index];
 	}
 	public void MainMenu(){
 		Application.LoadLevel (0);

@@ -87,7 +87,7 @@ public class UIManager : MonoBehaviour
 
     [SerializeField]
     private GameObject GoogleADS;
-    private EventFailed evenFailed;
+    private EventFailed eventFailed;
 
     [SerializeField]
     private Transform[] TargetInCar;
@@ -109,7 +109,7 @@ public class UIManager : MonoBehaviour
     [SerializeField]
     private GameObject[] PosArrow2;
 
-    private int tempCamera;
+    private int cameraView;
 
     private int currentCar;
 
@@ -123,7 +123,7 @@ public class UIManager : MonoBehaviour
 
     private bool keyFailed = false;
 
-    private int tempPause = 0;
+    private int pauseState = 0;
 
     public void Start()
     {
@@ -151,7 +151,7 @@ public class UIManager : MonoBehaviour
         // Copies currentCar; this index picks the camera targets and arrows in
         // btnChangeCamera.
         currentCar = PlayerPrefs.GetInt("currentCar");
-        // The first call uses tempCamera 0, so the scene opens on the outside-car view.
+        // The first call uses cameraView 0, so the scene opens on the outside-car view.
         btnChangeCamera();
 
     }
@@ -263,7 +263,7 @@ public class UIManager : MonoBehaviour
 
     }
 
-    private void UpdateMisisonInfo()
+    private void UpdateMissionInfo()
     {
         PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + missionData.moneyMission[currentMission]);
         PlayerPrefs.SetInt("star", PlayerPrefs.GetInt("star") + 1);
@@ -375,21 +375,21 @@ public class UIManager : MonoBehaviour
 
     public void Pause()
     {
-        // tempPause indexes pausegame for the button sprite: 0 running, 1 paused.
-        if (tempPause == 0)
+        // pauseState indexes pausegame for the button sprite: 0 running, 1 paused.
+        if (pauseState == 0)
         {
-            tempPause = 1;
-            Debug.Log(tempPause);
+            pauseState = 1;
+            Debug.Log(pauseState);
             panelPause.SetActive(true);
         }
-        else if (tempPause == 1)
+        else if (pauseState == 1)
         {
-            tempPause = 0;
-            Debug.Log(tempPause);
+            pauseState = 0;
+            Debug.Log(pauseState);
             panelPause.SetActive(false);
         }
-        btnPause.GetComponent<Image>().sprite = pausegame[tempPause];
-        // This toggles separately from tempPause, so the two stay in sync only while nothing else
+        btnPause.GetComponent<Image>().sprite = pausegame[pauseState];
+        // This toggles separately from pauseState, so the two stay in sync only while nothing else
         // changes timeScale.
         Time.timeScale = (Time.timeScale == 1 ? 0 : 1);
         GoogleADS.GetComponent<GoogleMobileAdsDemoScript>().ShowBanner();
@@ -597,20 +597,20 @@ public class UIManager : MonoBehaviour
 
     public void btnChangeCamera()
     {
-        if (tempCamera == 0)
+        if (cameraView == 0)
         {
             autocamera.SetTarget(TargetOutCar[currentCar]);
             autocamera.setMoveSpeed(10f);
             Arrow[currentCar].transform.position = PosArrow1[currentCar].transform.position;
         }
-        else if (tempCamera == 1)
+        else if (cameraView == 1)
         {
             autocamera.SetTarget(TargetInCar[currentCar]);
             autocamera.setMoveSpeed(5000f);
             Arrow[currentCar].transform.position = PosArrow2[currentCar].transform.position;
         }
         // Flips between 0 and 1 so the next press shows the other view.
-        tempCamera = (tempCamera == 1 ? 0 : 1);
+        cameraView = (cameraView == 1 ? 0 : 1);
     }
 
     public void btnCloseTutorial()
