@@ -29,7 +29,7 @@ public class UISelectCar : MonoBehaviour {
     int currentCar3;
     int currentCar4;
     int sumCar;
-    bool keyClock;
+    bool keyUnlocked;
     Mission m_mission;
 
     void Start()
@@ -137,7 +137,7 @@ public class UISelectCar : MonoBehaviour {
 
     /// <summary>
     /// Ownership keys are 1-based, "Car1" to "Car4", while slot indices are 0-based. A value of 1
-    /// means owned and hides that slot's lock. keyClock follows only the big slot, which btnPlay
+    /// means owned and hides that slot's lock. keyUnlocked follows only the big slot, which btnPlay
     /// checks.
     /// </summary>
     public void SetClock()
@@ -150,12 +150,12 @@ public class UISelectCar : MonoBehaviour {
         if (c1==1)
         {
             clock[0].SetActive(false);
-            keyClock = true;
+            keyUnlocked = true;
         }
         else
         {
             clock[0].SetActive(true);
-            keyClock = false;
+            keyUnlocked = false;
         }
         if (c2== 1)
         {
@@ -216,7 +216,7 @@ public class UISelectCar : MonoBehaviour {
 
     public void btnPlay()
     {
-        if (keyClock)
+        if (keyUnlocked)
         {
             // Scene build index 2; this only runs when the big-slot car is owned.
             Application.LoadLevel(2);
@@ -247,7 +247,7 @@ public class UISelectCar : MonoBehaviour {
 
     public void btnYes()
     {
-        // Marked owned before SetClock so the lock hides and keyClock turns true. The price
+        // Marked owned before SetClock so the lock hides and keyUnlocked turns true. The price
         // charged is that of the big-slot car.
         PlayerPrefs.SetInt("Car" +(currentCar + 1),1);
         SetClock();

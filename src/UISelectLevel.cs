@@ -23,7 +23,7 @@ public class UISelectLevel : MonoBehaviour {
     int currentLevel1;
     int currentLevel2;
     int level;
-    bool iskeyblock;
+    bool isUnlocked;
 
     void Start()
     {
@@ -119,19 +119,19 @@ public class UISelectLevel : MonoBehaviour {
     }
 
     /// <summary>
-    /// iskeyblock follows only the big slot, which btnPlay checks.
+    /// isUnlocked follows only the big slot, which btnPlay checks.
     /// </summary>
     public void SetClock()
     {
         if (currentLevel <= level)
         {
             clockBig.SetActive(false);
-            iskeyblock = true;
+            isUnlocked = true;
         }
         else
         {
             clockBig.SetActive(true);
-            iskeyblock = false;
+            isUnlocked = false;
         }
 
         if (currentLevel1 <= level)
@@ -160,7 +160,7 @@ public class UISelectLevel : MonoBehaviour {
 
     public void btnPlay()
     {
-        if (iskeyblock)
+        if (isUnlocked)
         {
             // Scene build index 3; btnBack returns to index 1.
             Application.LoadLevel(3);
