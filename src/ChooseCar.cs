@@ -82,16 +82,16 @@ public class ChooseCar : MonoBehaviour {
 		if (!imageCenter.GetComponent<CurrentImage> ().getKeyClock ()) {
 			// Stored value is the car index from CurrentImage, which GameManager uses to index its
 			// vehicles.
-			PlayerPrefs.SetInt ("currentCar", imageCenter.GetComponent<CurrentImage> ().GetCurrentImage ());
+			PlayerPrefs.SetInt ("currentCar", imageCenter.GetComponent<CurrentImage> ().getCurrentCar ());
             Debug.Log("CarActive");
 			Application.LoadLevel (Application.loadedLevel + 1);
 		} else {
 			Debug.Log ("CarNotActive");
 			// Locked cars 2 and 3 both open the same store connection.
-			if(imageCenter.GetComponent<CurrentImage>().GetCurrentImage() == 2){
+			if(imageCenter.GetComponent<CurrentImage>().getCurrentCar() == 2){
 				inApp.Connect (); 
 			}
-			else if(imageCenter.GetComponent<CurrentImage>().GetCurrentImage() == 3){
+			else if(imageCenter.GetComponent<CurrentImage>().getCurrentCar() == 3){
 				inApp.Connect (); 
 			}
 		}

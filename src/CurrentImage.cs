@@ -120,11 +120,4 @@ public class CurrentImage : MonoBehaviour {
 	public bool getKeyClock(){
 		return keyClock;
 	}
-    /// <summary>
-    /// Returns currentCar, not currentImage; getCurrent returns the slot.
-    /// </summary>
-    public int GetCurrentImage()
-    {
-       return currentCar;
-    }
 }
