@@ -129,10 +129,10 @@ public class GameManager : MonoBehaviour {
 		Level [currentLevel].SetActive (true);
 	}
 	public void MissionComplete(){
-		bool key = Vehical[currentCar].GetComponent <HelpVictims> ().GetKeyMission ();
+		bool rescued = Vehical[currentCar].GetComponent <HelpVictims> ().GetKeyMission ();
 		// Each outcome fires only once, and one blocks the other, so a late crash cannot follow a
 		// completion.
-		if (key && !keyCompleted && !keyFailed) {
+		if (rescued && !keyCompleted && !keyFailed) {
 			keyCompleted = true;
 			ui_manager.MissionSoundCompleted ();
 			// Caches the interstitial now so it can load during the 2-second delay before
@@ -142,10 +142,10 @@ public class GameManager : MonoBehaviour {
 		}
 	}
 	public void MissionFailed(){
-		bool key = Vehical [currentCar].GetComponent <HelpVictims> ().GetKeyFailed ();
-		bool key2 = ui_manager.getKeyFailed ();
+		bool carFailed = Vehical [currentCar].GetComponent <HelpVictims> ().GetKeyFailed ();
+		bool uiFailed = ui_manager.getKeyFailed ();
 		// Fails on either the car's collision count or the UI manager's own failed flag.
-		if (key || key2) {
+		if (carFailed || uiFailed) {
 			if (!keyFailed && !keyCompleted) {
 				keyFailed = true;
 				iconFailed.SetActive (true);

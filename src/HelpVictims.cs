@@ -20,16 +20,16 @@ public class HelpVictims : MonoBehaviour {
 	GameObject[] Target;
 	[SerializeField]
 	GameObject Finish;
-	bool key;
-	bool key2;
+	bool keyAtVictim;
+	bool keyAtFinish;
 	int countCollision;
 	public bool keyMission;
 	public bool keyFinish;
 	bool keyFailed;
 	int currentLevel;
 	void Start () {
-		key = false;
-		key2 = false;
+		keyAtVictim = false;
+		keyAtFinish = false;
 		keyMission = false;
 		keyFailed = false;
 		currentLevel = PlayerPrefs.GetInt ("currentLevel") - 1;
@@ -41,19 +41,19 @@ public class HelpVictims : MonoBehaviour {
 	}
 
 	void OnTriggerStay(Collider col){
-		// Counts as stopped at speed 1 or less; any other trigger clears key, which can pause the
-		// fill.
+		// Counts as stopped at speed 1 or less; any other trigger clears keyAtVictim, which can
+		// pause the fill.
 		if(col.tag == "CheckVictim" && m_UImanager.m_CarUserControl.GetCurrentSpeed () <= 1){
 			if (!keyMission) {
-				key = true;
+				keyAtVictim = true;
 			}
 		}
 		else {
-			key = false;
+			keyAtVictim = false;
 		}
 		if (col.tag == "finish" && m_UImanager.m_CarUserControl.GetCurrentSpeed ()<=1 && keyMission) {
 			
-			key2 = true;
+			keyAtFinish = true;
 		}
 	}
 
@@ -65,7 +65,7 @@ public class HelpVictims : MonoBehaviour {
 		Debug.Log (countCollision);
 	}
 	void FixedUpdate () {
-		if (key) {
+		if (keyAtVictim) {
 			RedCross.SetActive (true);
 			// The fill grows by deltaTime, so a full 1 takes about a second of staying stopped.
 			RedCrossProcess.GetComponent <Image> ().fillAmount += Time.deltaTime;
@@ -74,11 +74,11 @@ public class HelpVictims : MonoBehaviour {
 				keyMission = true;
 				Victims [currentLevel].SetActive (false);
 				RedCrossProcess.GetComponent <Image> ().fillAmount = 0;
-				key = false;
+				keyAtVictim = false;
 			}
 		}
 		// The finish fill is never reset, and it sets keyFinish once full.
-		if (key2) {
+		if (keyAtFinish) {
 			RedCross.SetActive (true);
 			RedCrossProcess.GetComponent <Image> ().fillAmount += Time.deltaTime;
 			if (RedCrossProcess.GetComponent<Image>().fillAmount >= 1) {

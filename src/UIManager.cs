@@ -192,11 +192,11 @@ public class UIManager : MonoBehaviour
     {
         if (!m_CarUserControl)
         {
-            GameObject m_ColliderParent = GameObject.FindGameObjectWithTag("Player");
-            if (m_ColliderParent)
+            GameObject player = GameObject.FindGameObjectWithTag("Player");
+            if (player)
             {
-                m_CarUserControl = m_ColliderParent.GetComponent<CarUserControl>();
-                m_nitro = m_ColliderParent.GetComponent<Nitro>();
+                m_CarUserControl = player.GetComponent<CarUserControl>();
+                m_nitro = player.GetComponent<Nitro>();
             }
         }
 
